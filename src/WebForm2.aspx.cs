@@ -23,6 +23,7 @@ namespace WebApplication4
             {
                 ViewState["SortOrder"] = "rank";   //Indicates the default Sort Order at Loading
                 ViewState["OrderDire"] = "ASC";     //For Change the Sort Order
+                bind();
             }
             ranklist.Columns[0].ItemStyle.Width = 80;
             ranklist.Columns[1].ItemStyle.Width = 70;
@@ -95,6 +96,7 @@ namespace WebApplication4
             {
                 ViewState["SortOrder"] = e.SortExpression;
             }
+            bind();
         }
         public void bind()
         {
@@ -106,7 +108,8 @@ namespace WebApplication4
                 DataSet ds = new DataSet();
                 conn.Open();
                 adater.Fill(ds);
-                ranklist.DataSource = ds.Tables[0];
+                ds.Tables[0].DefaultView.Sort = ViewState["SortOrder"] + " " + ViewState["OrderDire"];
+                ranklist.DataSource = ds.Tables[0].DefaultView;
                 ranklist.DataBind();
                 conn.Close();
             }

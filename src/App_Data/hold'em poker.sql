@@ -1,0 +1,5 @@
+create table [User] (
+    UserName nvarchar(50) primary key,
+    Password nvarchar(50),
+    rank int
+);
