@@ -298,6 +298,7 @@ namespace WebApplication4
                 lastresult = "AI win!";
                 restart();
                 msgOut = null;
+                msgIn = null;
             }
         }
         protected void check_Click(object sender, ImageClickEventArgs e)
@@ -550,7 +551,7 @@ namespace WebApplication4
                 msgIn = null;
                 countdown = 60;
             }
-            else if (msgIn == "check")
+            else if (msgIn == "check" && dut == false)
             {
                 switch (phase)
                 {
@@ -648,7 +649,7 @@ namespace WebApplication4
                 }
                 countdown = 60;
             }
-            else if (msgIn == "allin")
+            else if (msgIn == "allin" && dut == false)
             {
                 int num_ai_allin = wagNumA;
                 wagNumt = wagNumt + num_ai_allin;
@@ -656,6 +657,9 @@ namespace WebApplication4
                 wagNums = wagNums + num_ai_allin;
                 PubwagNum.Text = wagNumt.ToString();
                 wagNum1.Text = wagNumA.ToString();
+                AIflag.Visible = false;
+                Gamerflag.Visible = true;
+                dut = true;
                 countdown = 60;
             }
 
