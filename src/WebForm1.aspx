@@ -13,18 +13,28 @@
 </head>
 <body>
     <form id="form1" runat="server">
-        <asp:ScriptManager ID="ScriptManager1" runat="server" />
+        <asp:ScriptManager ID="ScriptManager1" runat="server">
+            <Scripts>
+                <asp:ScriptReference Name="MicrosoftAjaxTimer.js" Assembly="System.Web.Extensions" NotifyScriptLoaded="false" />
+            </Scripts>
+        </asp:ScriptManager>
         <asp:Button ID="flopbut" runat="server" Text="flop" OnClick="flopbut_Click" />
-        <asp:UpdatePanel ID="uptpanel" runat="server">
+        <asp:UpdatePanel ID="uptpanel" runat="server" UpdateMode="Conditional" ChildrenAsTriggers="false">
             <Triggers>
                 <asp:AsyncPostBackTrigger ControlID="flopbut" />
+                <asp:AsyncPostBackTrigger ControlID="timeTest" />
+                <asp:AsyncPostBackTrigger ControlID="start" />
+                <asp:AsyncPostBackTrigger ControlID="fold" />
+                <asp:AsyncPostBackTrigger ControlID="check" />
+                <asp:AsyncPostBackTrigger ControlID="call" />
+                <asp:AsyncPostBackTrigger ControlID="raise" />
             </Triggers>
             <ContentTemplate>
                 <asp:Table ID="Table" runat="server">
                     <asp:TableRow>
                         <asp:TableCell>
                             <asp:Panel ID="Panel1" runat="server" Visible="false">
-                                <asp:Timer ID="timeTest" runat="server" Interval="1000" OnTick="timeTest_Tick" />
+                                <asp:Timer ID="timeTest1" runat="server" Interval="1000" OnTick="timeTest1_Tick" />
                                 <div id="AI" runat="server">AI</div>
                                 <asp:Image ID="wager1" runat="server" AlternateText="wager1" />
                                 <asp:TextBox ID="wagNum1" runat="server" ReadOnly="true" />
@@ -52,7 +62,7 @@
                     <asp:TableRow>
                         <asp:TableCell>
                             <asp:Panel ID="Panel2" runat="server" Visible="false">
-                                <asp:Timer ID="timeTest1" runat="server" Interval="1000" OnTick="timeTest1_Tick" />
+                                <asp:Timer ID="timeTest" runat="server" Interval="1000" OnTick="timeTest_Tick" />
                                 <div id="gamer" runat="server">Gamer</div>
                                 <asp:TextBox ID="wagNum2" runat="server" ReadOnly="true" />
                                 <asp:Image ID="Gamer1" runat="server" AlternateText="Gamer1" Width="71" Height="96" />
@@ -95,7 +105,10 @@
                 <asp:TextBox ID="count" runat="server" Text="Time" ReadOnly="true" />
             </ContentTemplate>
         </asp:UpdatePanel>
-        <asp:UpdatePanel ID="UpdatePanel1" runat="server">
+        <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional">
+            <Triggers>
+                <asp:AsyncPostBackTrigger ControlID="timeTest1" />
+            </Triggers>
             <ContentTemplate>
                 <asp:Label ID="Label2" runat="server" />
             </ContentTemplate>
