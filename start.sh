@@ -27,4 +27,5 @@ http {
 }
 CONF
 fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:$((PORT + 1)) &
-exec nginx -c "$run/nginx.conf" -p "$run"
+trap 'kill 0' EXIT
+nginx -c "$run/nginx.conf" -p "$run"
