@@ -46,13 +46,18 @@ namespace Tests
             return page;
         }
 
+        // ends the hand: the player folds on its turn
+        static WebPage End(WebPage page)
+        {
+            if (!Turn(page).Shows("start"))
+                Turn(page.Click("fold"));
+            return page;
+        }
+
         // a new table whose second hand is on: the player is the small blind and acts first
         static WebPage SmallBlind()
         {
-            var page = Turn(Open().Click("start"));
-            if (!page.Shows("start"))
-                page.Click("fold");
-            return page.Click("start");
+            return End(Open().Click("start")).Click("start");
         }
 
         // plays on (check or call; a new hand when one ends) until the player's turn is as wanted
@@ -68,13 +73,6 @@ namespace Tests
                     page.Click(Even(page) ? "check" : "call");
             }
             throw new Exception("the table never came to the wanted turn");
-        }
-
-        static WebPage End(WebPage page)
-        {
-            if (!Turn(page).Shows("start"))
-                Turn(page.Click("fold"));
-            return page;
         }
 
         [Fact]
