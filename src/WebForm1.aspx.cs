@@ -92,7 +92,9 @@ namespace WebApplication4
                 //关掉引擎的代码
                 if (p != null)
                 {
+                    socketclient = new Socket[2];
                     p.Kill();
+                    p = null;
                 }
                 Response.End();
             }
@@ -110,13 +112,17 @@ namespace WebApplication4
                 phase = 0;//初始轮数设置为0
                 blindflag = true;//开始时表示电脑做小盲
                 setnum = 0;//记局数为0
+                cardl = act1 = act2 = act3 = act4 = null;
 
-                IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), int.Parse("10002"));
-                socketserver = new Socket(AddressFamily.InterNetwork,
-                    SocketType.Stream, ProtocolType.Tcp);
-                socketserver.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                socketserver.Bind(endpoint);
-                socketserver.Listen(10);
+                if (socketserver == null)
+                {
+                    IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), int.Parse("10002"));
+                    socketserver = new Socket(AddressFamily.InterNetwork,
+                        SocketType.Stream, ProtocolType.Tcp);
+                    socketserver.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                    socketserver.Bind(endpoint);
+                    socketserver.Listen(10);
+                }
 
 
                 player2.Text = Request.QueryString["username"];
@@ -125,59 +131,74 @@ namespace WebApplication4
             wagNumt = wagNums + wagNumb;
             result.Text = lastresult;
 
-            threadserver = new Thread(new ThreadStart(() =>
+            if (threadserver == null)
             {
-                while (true)
+                threadserver = new Thread(new ThreadStart(() =>
                 {
-                    connection = socketserver.Accept();
-                    p.WaitForExit(1000);
-                    if (socketclient[0] == null)
+                    while (true)
                     {
-                        socketclient[0] = connection;
+                        connection = socketserver.Accept();
+                        p.WaitForExit(1000);
+                        if (socketclient[0] == null)
+                        {
+                            socketclient[0] = connection;
+                        }
+                        else if (socketclient[1] == null)
+                        {
+                            socketclient[1] = connection;
+                        }
+                        else
+                        {
+                            break;
+                        }
                     }
-                    else if (socketclient[1] == null)
-                    {
-                        socketclient[1] = connection;
-                    }
-                    else
-                    {
-                        break;
-                    }
-                }
-            }));
-            threadserver.IsBackground = true;
-            threadserver.Start();
+                }));
+                threadserver.IsBackground = true;
+                threadserver.Start();
 
-            // 接收来自基础引擎的消息
-            threadRecv0 = new Thread(new ThreadStart(() =>
-            {
-                while (true)
+                // 接收来自基础引擎的消息
+                threadRecv0 = new Thread(new ThreadStart(() =>
                 {
-                    byte[] buff = new byte[2048];
-                    if (socketclient[0] != null)
+                    while (true)
                     {
-                        int nLength = socketclient[0].Receive(buff);
-                        msgIn = Encoding.Default.GetString(buff, 0, nLength);
+                        byte[] buff = new byte[2048];
+                        if (socketclient[0] != null)
+                        {
+                            try
+                            {
+                                int nLength = socketclient[0].Receive(buff);
+                                msgIn = Encoding.Default.GetString(buff, 0, nLength);
+                            }
+                            catch (SocketException)//引擎被关掉时连接可能被重置
+                            {
+                            }
+                        }
                     }
-                }
-            }));
-            threadRecv0.IsBackground = true;
-            threadRecv0.Start();
+                }));
+                threadRecv0.IsBackground = true;
+                threadRecv0.Start();
 
-            threadRecv1 = new Thread(new ThreadStart(() =>
-            {
-                while (true)
+                threadRecv1 = new Thread(new ThreadStart(() =>
                 {
-                    byte[] buff = new byte[2048];
-                    if (socketclient[1] != null)
+                    while (true)
                     {
-                        int nLength = socketclient[1].Receive(buff);
-                        msgIn = Encoding.Default.GetString(buff, 0, nLength);
+                        byte[] buff = new byte[2048];
+                        if (socketclient[1] != null)
+                        {
+                            try
+                            {
+                                int nLength = socketclient[1].Receive(buff);
+                                msgIn = Encoding.Default.GetString(buff, 0, nLength);
+                            }
+                            catch (SocketException)//引擎被关掉时连接可能被重置
+                            {
+                            }
+                        }
                     }
-                }
-            }));
-            threadRecv1.IsBackground = true;
-            threadRecv1.Start();
+                }));
+                threadRecv1.IsBackground = true;
+                threadRecv1.Start();
+            }
             player1.Text = "Giant";
             couple = player1.Text + "|" + player2.Text;
 
@@ -258,7 +279,7 @@ namespace WebApplication4
             }
             else
             {
-                msgOut = msgOut + "preflop|BIGBLIND|" + AIpoker1 + AIpoker2;
+                msgOut = "preflop|BIGBLIND|" + AIpoker1 + AIpoker2;
             }
             cardl += (card(G1) + card(G2) + "|" + card(A1) + card(A2) + "/");
             buff = Encoding.Default.GetBytes(msgOut);
@@ -366,8 +387,8 @@ namespace WebApplication4
                 }
                 else
                 {
-                    int Gamerwag = Int32.Parse(WagBox.Text);//记录人类加的钱
-                    if (Gamerwag < 0 || Gamerwag > wagNumG)
+                    int Gamerwag;//记录人类加的钱
+                    if (!Int32.TryParse(WagBox.Text, out Gamerwag) || Gamerwag < 0 || Gamerwag > wagNumG)
                     {
                         msgOut = null;
                     }

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -49,7 +51,7 @@ namespace WebApplication4
 
                     SqlCommand cmd2 = new SqlCommand() { Connection = conn, CommandText = sql2 };
                     cmd2.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim());
-                    cmd2.Parameters.AddWithValue("@Password", textPassword.Text.Trim());
+                    cmd2.Parameters.AddWithValue("@Password", hash(TextBoxUserName.Text.Trim(), textPassword.Text.Trim()));
                     cmd2.ExecuteNonQuery();
                     Response.Write("<script>alert('注册成功')</script>");
                 }
@@ -58,23 +60,25 @@ namespace WebApplication4
 
         protected void ButtonLog_Click(object sender, EventArgs e)
         {
-            SqlConnection conn = new SqlConnection(Sql);
-            conn.Open();
-            SqlCommand cmd = new SqlCommand(Sql, conn);
-            string sql = "select * from [User] where UserName=@UserName and Password=@Password";//判断用户和密码是否匹配
-            cmd.Connection = conn;
-            cmd.CommandText = sql;
-            cmd.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim().ToString());
-            cmd.Parameters.AddWithValue("@Password", textPassword.Text.Trim().ToString());
-            SqlDataReader adpt = cmd.ExecuteReader();
-            if (adpt.Read())
+            using (SqlConnection conn = new SqlConnection(Sql))
             {
+                conn.Open();
+                SqlCommand cmd = new SqlCommand(Sql, conn);
+                string sql = "select * from [User] where UserName=@UserName and Password=@Password";//判断用户和密码是否匹配
+                cmd.Connection = conn;
+                cmd.CommandText = sql;
+                cmd.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim().ToString());
+                cmd.Parameters.AddWithValue("@Password", hash(TextBoxUserName.Text.Trim(), textPassword.Text.Trim().ToString()));
+                SqlDataReader adpt = cmd.ExecuteReader();
+                if (adpt.Read())
+                {
 
-                username = TextBoxUserName.Text;
-                Response.Redirect("/WebForm1.aspx?username=" + username);
+                    username = TextBoxUserName.Text;
+                    Response.Redirect("/WebForm1.aspx?username=" + username);
+                }
+                else
+                    Response.Write("<script>alert('用户名或密码错误')</script>");
             }
-            else
-                Response.Write("<script>alert('用户名或密码错误')</script>");
         }
 
         protected void ranklist_Sorting(object sender, GridViewSortEventArgs e)
@@ -97,6 +101,14 @@ namespace WebApplication4
                 ViewState["SortOrder"] = e.SortExpression;
             }
             bind();
+        }
+        public static string hash(string userName, string password)//密码以用户名为盐散列后存储
+        {
+            byte[] salt = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(userName));
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000))
+            {
+                return Convert.ToBase64String(pbkdf2.GetBytes(20));
+            }
         }
         public void bind()
         {

@@ -1,6 +1,7 @@
 // Stand-in for System.Data.SqlClient (SQL Server can't be had here): the members that WebForm2 calls,
 // handing the work on to SQLite through Mono.Data.Sqlite. The Initial Catalog is the file App_Data/<catalog>.db
 // under the application, created from App_Data/<catalog>.sql when it is missing.
+using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -10,6 +11,8 @@ namespace System.Data.SqlClient
     public class SqlConnection : IDisposable
     {
         internal SqliteConnection sqlite;
+        // its commands and readers: SQLite keeps the file open until they are closed, SQL Server closes them with the connection
+        internal List<IDisposable> open = new List<IDisposable>();
         string schema;
 
         public SqlConnection(string connectionString)
@@ -29,14 +32,25 @@ namespace System.Data.SqlClient
             schema = null;
         }
 
-        public void Close() { sqlite.Close(); }
+        public void Close()
+        {
+            foreach (IDisposable item in open)
+                item.Dispose();
+            open.Clear();
+            sqlite.Close();
+        }
 
-        public void Dispose() { sqlite.Dispose(); }
+        public void Dispose()
+        {
+            Close();
+            sqlite.Dispose();
+        }
     }
 
     public class SqlCommand
     {
         SqliteCommand sqlite = new SqliteCommand();
+        SqlConnection connection;
 
         public SqlCommand() { }
 
@@ -46,13 +60,18 @@ namespace System.Data.SqlClient
             Connection = connection;
         }
 
-        public SqlConnection Connection { set { sqlite.Connection = value.sqlite; } }
+        public SqlConnection Connection { set { connection = value; sqlite.Connection = value.sqlite; value.open.Add(sqlite); } }
 
         public string CommandText { set { sqlite.CommandText = value; } }
 
         public SqliteParameterCollection Parameters { get { return sqlite.Parameters; } }
 
-        public SqlDataReader ExecuteReader() { return new SqlDataReader(sqlite.ExecuteReader()); }
+        public SqlDataReader ExecuteReader()
+        {
+            SqliteDataReader reader = sqlite.ExecuteReader();
+            connection.open.Add(reader);
+            return new SqlDataReader(reader);
+        }
 
         public int ExecuteNonQuery() { return sqlite.ExecuteNonQuery(); }
     }
@@ -77,6 +96,7 @@ namespace System.Data.SqlClient
             // SQLite has no "select top N": it takes "... limit N"
             sqlite = new SqliteDataAdapter(Regex.Replace(selectCommandText, @"^select top (\d+) (.*)$", "select $2 limit $1",
                 RegexOptions.IgnoreCase), connection.sqlite);
+            connection.open.Add(sqlite.SelectCommand);
         }
 
         public int Fill(DataSet dataSet) { return sqlite.Fill(dataSet); }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -28,18 +29,22 @@ namespace Tests
         public void Register_stores_a_new_name_once()
         {
             string name = NewName();
-            Assert.Contains("alert('注册成功')", Send("ButtonReg", name, "pw").Html);
+            Assert.Contains("alert('注册成功')", Send("ButtonReg", name, "pw-" + name).Html);
             Assert.Contains("alert('用户已存在')", Send("ButtonReg", name, "other").Html);
+            Assert.DoesNotContain("pw-" + name, File.ReadAllText(Path.Combine(Server.Top, "src/App_Data/hold'em poker.db")));
         }
 
         [Fact]
         public void Log_in_goes_to_the_table_only_with_the_right_password()
         {
-            string name = NewName();
+            string name = NewName(), files = Processes("fastcgi-mono-server4").Single() + "/fd";
+            Func<int> databases = () => Directory.GetFiles(files).Count(f => new FileInfo(f).LinkTarget?.EndsWith(".db") == true);
+            int open = databases();
             Send("ButtonReg", name, "secret");
             Assert.Equal("/WebForm1.aspx?username=" + name, Send("ButtonLog", name, "secret").Response.Headers.Location.ToString());
             Assert.Contains("alert('用户名或密码错误')", Send("ButtonLog", name, "wrong").Html);
             Assert.Contains("alert('用户名或密码错误')", Send("ButtonLog", NewName(), "secret").Html);
+            Assert.Equal(open, databases());
         }
 
         [Fact]

@@ -84,6 +84,11 @@ namespace Tests
             Assert.True(page.Shows("Histable"));
             Assert.True(page.Shows("start"));
             Assert.False(page.Shows("fold"));
+            string server = Processes("fastcgi-mono-server4").Single();
+            int threads = Directory.GetDirectories(server + "/task").Length;
+            for (int i = 0; i < 5; i++)
+                Open();
+            Assert.InRange(Directory.GetDirectories(server + "/task").Length, 0, threads + 5);
         }
 
         [Fact]
@@ -141,6 +146,8 @@ namespace Tests
         {
             var page = SmallBlind().Click("raise", ("WagBox", "19151"));
             Assert.Equal(("19100", "19150", "150"), Chips(page));
+            page.Click("raise", ("WagBox", ""));
+            Assert.Equal(("19100", "19150", "150"), Chips(page));
             page.Click("raise", ("WagBox", "300"));
             Assert.Equal(("19100", "18850", "450"), Chips(page));
             Assert.True(page.Shows("AIflag"));
@@ -197,6 +204,12 @@ namespace Tests
             var page = SmallBlind().Click("raise", ("WagBox", "allin"));
             Assert.Equal(("19100", "0", "19300"), Chips(page));
             Assert.Contains(Turn(page).Value("result"), Results);
+            // the AI's all-in hands the turn over; a call shows the AI's cards and the engine judges
+            Until(page.Click("start"), p => p.Value("wagNum1") == "0").Click("call");
+            Assert.Matches(@"^pokers/[0-3]-\d+\.png$", page.Attr("AI1", "src"));
+            for (int i = 0; i < 20 && !page.Shows("start"); i++, Thread.Sleep(300))
+                page.Tick();
+            Assert.Contains(page.Value("result"), Results);
         }
 
         [Fact]
@@ -227,13 +240,21 @@ namespace Tests
             for (int i = 0; i < 50 && Engines().Any(); i++)
                 Thread.Sleep(100);
             Assert.Empty(Engines());
+            // a new start runs a new engine that answers, and the hand's history line holds that hand alone
+            End(Open().Click("start"));
+            Assert.Matches(@"^STATE:0:[^:]*:\w{4}\|\w{4}/(\w{6}/)?:", File.ReadLines(History).Last());
         }
 
         static string[] Engines()
         {
+            return Processes("TexasHold'emPoker.exe");
+        }
+
+        static string[] Processes(string name)
+        {
             return Directory.GetDirectories("/proc").Where(d => Path.GetFileName(d).All(char.IsDigit)).Where(d =>
             {
-                try { return File.ReadAllText(d + "/cmdline").Contains("TexasHold'emPoker.exe"); }
+                try { return File.ReadAllText(d + "/cmdline").Contains(name); }
                 catch (IOException) { return false; }
             }).ToArray();
         }
