@@ -76,7 +76,7 @@
                 <asp:Table ID="Table1" runat="server">
                     <asp:TableRow>
                         <asp:TableCell><asp:Label ID="Wager" runat="server" Text="Wager" /></asp:TableCell>
-                        <asp:TableCell><asp:TextBox ID="WagBox" runat="server" OnTextChanged="aa" /></asp:TableCell>
+                        <asp:TableCell><asp:TextBox ID="WagBox" runat="server" OnTextChanged="WagBox_TextChanged" /></asp:TableCell>
                     </asp:TableRow>
                 </asp:Table>
                 <asp:Table ID="Table2" runat="server" Visible="false">

@@ -79,16 +79,13 @@ namespace WebApplication4
 
 
         protected void Page_Load(object sender, EventArgs e)
-        {   int aa = 0;
+        {
             Table1.HorizontalAlign = HorizontalAlign.Center;
             Histable.GridLines = GridLines.Horizontal;
             Table2.HorizontalAlign = HorizontalAlign.Center;
 
             if (Request[postEventSourceID] == "closing")
             {
-                aa++;
-                aa++;
-                
                 //关掉引擎的代码
                 if (p != null)
                 {
@@ -116,7 +113,7 @@ namespace WebApplication4
 
                 if (socketserver == null)
                 {
-                    IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), int.Parse("10002"));
+                    IPEndPoint endpoint = new IPEndPoint(IPAddress.Parse("127.0.0.1"), 10002);
                     socketserver = new Socket(AddressFamily.InterNetwork,
                         SocketType.Stream, ProtocolType.Tcp);
                     socketserver.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
@@ -476,7 +473,7 @@ namespace WebApplication4
             }
             countdown = 60;
         }
-        protected void aa(object sender, EventArgs e)
+        protected void WagBox_TextChanged(object sender, EventArgs e)
         {
             WagBox.Focus();
             String A = WagBox.Text.ToString();
@@ -688,52 +685,24 @@ namespace WebApplication4
         private int[] draw()
         {
             int x, y;
-            Random rrr = new Random();
+            Random random = new Random();
             do
             {
-                x = rrr.Next(0, 4);
-                y = rrr.Next(0, 13);
+                x = random.Next(0, 4);
+                y = random.Next(0, 13);
             } while (array[x,y] == 0);
             array[x, y] = 0;
-            int[] a = new int[] { x, y };
-            return a;
+            return new int[] { x, y };
         }
         private void display(int[] x1, int[] x2, int[] x3, int[] x4, int[] x5, int[] x6, int[] x7)
         {
-            string A = x1[0].ToString();
-            string B = x1[1].ToString();
-            Control c = this.FindControl("Gamer1");
-            Gamer1.ImageUrl = "~/pokers/" + A + "-" + B + ".png";
-
-            string C = x2[0].ToString();
-            string D = x2[1].ToString();
-            Control d = this.FindControl("Gamer2");
-            Gamer2.ImageUrl = "~/pokers/" + C + "-" + D + ".png";
-
-            string E = x3[0].ToString();
-            string F = x3[1].ToString();
-            Control e = this.FindControl("Pub1");
-            Pub1.ImageUrl = "~/pokers/" + E + "-" + F + ".png";
-
-            string a = x4[0].ToString();
-            string b = x4[1].ToString();
-            Control f = this.FindControl("Pub2");
-            Pub2.ImageUrl = "~/pokers/" + a + "-" + b + ".png";
-
-            string g = x5[0].ToString();
-            string h = x5[1].ToString();
-            Control i = this.FindControl("Pub3");
-            Pub3.ImageUrl = "~/pokers/" + g + "-" + h + ".png";
-
-            string j = x6[0].ToString();
-            string k = x6[1].ToString();
-            Control l = this.FindControl("Pub4");
-            Pub4.ImageUrl = "~/pokers/" + j + "-" + k + ".png";
-
-            string n = x7[0].ToString();
-            string m = x7[1].ToString();
-            Control o = this.FindControl("Pub5");
-            Pub5.ImageUrl = "~/pokers/" + n + "-" + m + ".png";
+            Gamer1.ImageUrl = "~/pokers/" + x1[0].ToString() + "-" + x1[1].ToString() + ".png";
+            Gamer2.ImageUrl = "~/pokers/" + x2[0].ToString() + "-" + x2[1].ToString() + ".png";
+            Pub1.ImageUrl = "~/pokers/" + x3[0].ToString() + "-" + x3[1].ToString() + ".png";
+            Pub2.ImageUrl = "~/pokers/" + x4[0].ToString() + "-" + x4[1].ToString() + ".png";
+            Pub3.ImageUrl = "~/pokers/" + x5[0].ToString() + "-" + x5[1].ToString() + ".png";
+            Pub4.ImageUrl = "~/pokers/" + x6[0].ToString() + "-" + x6[1].ToString() + ".png";
+            Pub5.ImageUrl = "~/pokers/" + x7[0].ToString() + "-" + x7[1].ToString() + ".png";
 
         }
 
@@ -753,9 +722,7 @@ namespace WebApplication4
         {
 
             Pub4.Visible = true;
-            string pub1 = P4[0].ToString();
-            string pub2 = P4[1].ToString();
-            Pubpoker4 = "<" + pub1 + "," + pub2 + ">";
+            Pubpoker4 = "<" + P4[0].ToString() + "," + P4[1].ToString() + ">";
             msgOut = "turn|" + Pubpoker4;
             buff = Encoding.Default.GetBytes(msgOut);
             socketclient[1].Send(buff);
@@ -766,9 +733,7 @@ namespace WebApplication4
         {
 
             Pub5.Visible = true;
-            string pub1 = P5[0].ToString();
-            string pub2 = P5[1].ToString();
-            Pubpoker5 = "<" + pub1 + "," + pub2 + ">";
+            Pubpoker5 = "<" + P5[0].ToString() + "," + P5[1].ToString() + ">";
             msgOut = "river|" + Pubpoker5;
             buff = Encoding.Default.GetBytes(msgOut);
             socketclient[1].Send(buff);
@@ -892,14 +857,8 @@ namespace WebApplication4
         }
         public void all_in()
         {
-            string pAI1 = A1[0].ToString();
-            string pAI2 = A1[1].ToString();
-
-            string pAI3 = A2[0].ToString();
-            string pAI4 = A2[1].ToString();
-            
-            AI1.ImageUrl = "~/pokers/" + pAI1 + "-" + pAI2 + ".png";
-            AI2.ImageUrl = "~/pokers/" + pAI3 + "-" + pAI4 + ".png";
+            AI1.ImageUrl = "~/pokers/" + A1[0].ToString() + "-" + A1[1].ToString() + ".png";
+            AI2.ImageUrl = "~/pokers/" + A2[0].ToString() + "-" + A2[1].ToString() + ".png";
             Pub1.Visible = true;
             Pub2.Visible = true;
             Pub3.Visible = true;
@@ -914,14 +873,8 @@ namespace WebApplication4
 
         public void show_down()
         {
-            string pAI1 = A1[0].ToString();
-            string pAI2 = A1[1].ToString();
-
-            string pAI3 = A2[0].ToString();
-            string pAI4 = A2[1].ToString();
-
-            AI1.ImageUrl = "~/pokers/" + pAI1 + "-" + pAI2 + ".png";
-            AI2.ImageUrl = "~/pokers/" + pAI3 + "-" + pAI4 + ".png";
+            AI1.ImageUrl = "~/pokers/" + A1[0].ToString() + "-" + A1[1].ToString() + ".png";
+            AI2.ImageUrl = "~/pokers/" + A2[0].ToString() + "-" + A2[1].ToString() + ".png";
             Pub1.Visible = true;
             Pub2.Visible = true;
             Pub3.Visible = true;
@@ -1002,9 +955,7 @@ namespace WebApplication4
                     }
             };
 
-            string ret = str[poker[0], poker[1]];
-
-            return ret;
+            return str[poker[0], poker[1]];
         }
     }
 }
