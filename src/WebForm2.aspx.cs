@@ -38,16 +38,16 @@ namespace WebApplication4
                 string sql1 = "select * from [User] where UserName=@UserName";//判断用户是否已被注册
                 conn.Open();
                 SqlCommand cmd1 = new SqlCommand() { Connection = conn, CommandText = sql1 };
-                cmd1.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim().ToString());
-                SqlDataReader adpt = cmd1.ExecuteReader();
-                if (adpt.Read())
+                cmd1.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim());
+                SqlDataReader reader = cmd1.ExecuteReader();
+                if (reader.Read())
                 {
                     Response.Write("<script>alert('用户已存在')</script>");
                 }
                 else
                 {
                     string sql2 = "insert into [User](UserName,Password) values(@UserName,@Password)";//将用户名密码插入数据库
-                    adpt.Close();
+                    reader.Close();
 
                     SqlCommand cmd2 = new SqlCommand() { Connection = conn, CommandText = sql2 };
                     cmd2.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim());
@@ -67,10 +67,10 @@ namespace WebApplication4
                 string sql = "select * from [User] where UserName=@UserName and Password=@Password";//判断用户和密码是否匹配
                 cmd.Connection = conn;
                 cmd.CommandText = sql;
-                cmd.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim().ToString());
-                cmd.Parameters.AddWithValue("@Password", hash(TextBoxUserName.Text.Trim(), textPassword.Text.Trim().ToString()));
-                SqlDataReader adpt = cmd.ExecuteReader();
-                if (adpt.Read())
+                cmd.Parameters.AddWithValue("@UserName", TextBoxUserName.Text.Trim());
+                cmd.Parameters.AddWithValue("@Password", hash(TextBoxUserName.Text.Trim(), textPassword.Text.Trim()));
+                SqlDataReader reader = cmd.ExecuteReader();
+                if (reader.Read())
                 {
 
                     username = TextBoxUserName.Text;
@@ -116,10 +116,10 @@ namespace WebApplication4
 
             using (SqlConnection conn = new SqlConnection(Sql))
             {
-                SqlDataAdapter adater = new SqlDataAdapter(sql, conn);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
                 DataSet ds = new DataSet();
                 conn.Open();
-                adater.Fill(ds);
+                adapter.Fill(ds);
                 ds.Tables[0].DefaultView.Sort = ViewState["SortOrder"] + " " + ViewState["OrderDire"];
                 ranklist.DataSource = ds.Tables[0].DefaultView;
                 ranklist.DataBind();
