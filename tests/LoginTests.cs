@@ -8,7 +8,7 @@ namespace Tests
 {
     // the login page's tests; the table's follow in TableTests.cs (its file is compiled after this one)
     [Collection("server"), TestCaseOrderer("Tests.DeclarationOrder", "tests")]
-    public partial class JobTests
+    public partial class WebFormTests
     {
         static string NewName()
         {

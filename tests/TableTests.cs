@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     // the table keeps one game and one engine for the whole server: its tests run in turn, closing last of all
-    public partial class JobTests
+    public partial class WebFormTests
     {
         static readonly string History = Path.Combine(Server.Top, "D:\\history.txt");
         static readonly string[] Results = { "AI Win!", "You Win!", "Tie Game!" };
